@@ -9,7 +9,7 @@ using StandIn;
 
 namespace Android.Runtime {
 
-	[AttributeUsage (AttributeTargets.Class | AttributeTargets.Interface | AttributeTargets.Method | AttributeTargets.Constructor)]
+	[AttributeUsage (AttributeTargets.Class | AttributeTargets.Interface | AttributeTargets.Method | AttributeTargets.Constructor, Inherited = false)]
 	public sealed class RegisterAttribute : Attribute {
 		public RegisterAttribute (string name) => Name = name;
 

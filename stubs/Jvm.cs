@@ -19,7 +19,7 @@ using Android.Runtime;
 
 namespace StandIn {
 
-	[AttributeUsage (AttributeTargets.Class)]
+	[AttributeUsage (AttributeTargets.Class, Inherited = false)]
 	sealed class JavaClassAttribute : Attribute {
 		public JavaClassAttribute (string name, params Type [] interfaces)
 		{

@@ -1,0 +1,96 @@
+// The app's part: runs the binding's jobs on the stand-in Android host (stubs/) and prints what
+// comes back through the Java side.
+using System;
+using Android.Content;
+using Android.Content.Res;
+using Android.Graphics;
+using Android.Runtime;
+using Android.Views;
+using AndroidX.Core.View;
+using StandIn;
+
+var context = AndroidHost.Context;
+var search = AndroidHost.AddMenuItem ("Search");
+var share = AndroidHost.AddMenuItem ("Share");
+var items = new [] { search, share };
+
+Console.WriteLine ("J1 action view");
+var searchView = new View (context);
+MenuItemCompat.SetActionView (search, searchView);
+MenuItemCompat.SetActionView (share, 0x7f0b001c);
+Console.WriteLine ($"  {search}: the same View back: {MenuItemCompat.GetActionView (search) == searchView}");
+Console.WriteLine ($"  {share}: a View made from layout 0x{MenuItemCompat.GetActionView (share).Id:x}");
+
+Console.WriteLine ("J2 expand listener (the C# listener lets Search through and stops Share)");
+var listener = new ExpandListener ("Search");
+foreach (var item in items) {
+	MenuItemCompat.SetOnActionExpandListener (item, listener);
+	Console.WriteLine ($"  {item}: expand -> {MenuItemCompat.ExpandActionView (item)}, expanded: {MenuItemCompat.IsActionViewExpanded (item)}");
+	Console.WriteLine ($"  {item}: collapse -> {MenuItemCompat.CollapseActionView (item)}, expanded: {MenuItemCompat.IsActionViewExpanded (item)}");
+}
+var javaListener = Java.Lang.Object.GetObject<MenuItemCompat.IOnActionExpandListener> (
+	JNIEnv.AllocObject (JNIEnv.FindClass ("standin/RecordingExpandListener")), JniHandleOwnership.TransferLocalRef);
+Console.WriteLine ($"  Java listener through {javaListener.GetType ().Name}: expand {javaListener.OnMenuItemActionExpand (share)}, collapse {javaListener.OnMenuItemActionCollapse (search)}");
+Console.WriteLine ($"  it kept: {javaListener}");
+
+Console.WriteLine ("J3 action provider");
+var provider = new ShareProvider (context);
+MenuItemCompat.SetActionProvider (share, provider);
+var back = MenuItemCompat.GetActionProvider (share);
+Console.WriteLine ($"  {share}: a {back.GetType ().Name} back, the same object: {back == provider}");
+
+Console.WriteLine ("J4 shortcuts");
+MenuItemCompat.SetShortcut (search, '1', 'S', 0x1000, 0x1002);
+MenuItemCompat.SetNumericShortcut (share, '2', 0x10000);
+MenuItemCompat.SetAlphabeticShortcut (share, 'h', 0x1);
+foreach (var item in items)
+	Console.WriteLine ($"  {item}: numeric '{item.NumericShortcut}' modifiers 0x{MenuItemCompat.GetNumericModifiers (item):x}, alphabetic '{item.AlphabeticShortcut}' modifiers 0x{MenuItemCompat.GetAlphabeticModifiers (item):x}");
+
+Console.WriteLine ("J5 content description, J6 tooltip text");
+MenuItemCompat.SetContentDescription (search, "Search the catalogue");
+MenuItemCompat.SetTooltipText (search, new Java.Lang.String ("Find a book"));
+MenuItemCompat.SetContentDescription (share, (string) null);
+MenuItemCompat.SetTooltipText (share, "Share this page");
+foreach (var item in items) {
+	Console.WriteLine ($"  {item}: description {Show (MenuItemCompat.GetContentDescription (item))}, as {Show (MenuItemCompat.GetContentDescriptionFormatted (item))}");
+	Console.WriteLine ($"  {item}: tooltip {Show (MenuItemCompat.GetTooltipText (item))}, as {Show (MenuItemCompat.GetTooltipTextFormatted (item))}");
+}
+
+Console.WriteLine ("J7 icon tint");
+MenuItemCompat.SetIconTintList (search, ColorStateList.ValueOf (unchecked ((int) 0xff2196f3)));
+MenuItemCompat.SetIconTintMode (search, PorterDuff.Mode.SrcIn);
+MenuItemCompat.SetIconTintList (share, ColorStateList.ValueOf (unchecked ((int) 0xffe91e63)));
+MenuItemCompat.SetIconTintMode (share, PorterDuff.Mode.Multiply);
+foreach (var item in items)
+	Console.WriteLine ($"  {item}: tint list 0x{MenuItemCompat.GetIconTintList (item).DefaultColor:x8}, mode {MenuItemCompat.GetIconTintMode (item)}");
+
+Console.WriteLine ("J8 show as action");
+MenuItemCompat.SetShowAsAction (search, 2 | 8);
+MenuItemCompat.SetShowAsAction (share, 1 | 4);
+foreach (var item in items)
+	Console.WriteLine ($"  {item}: flags on the Java menu item 0x{AndroidHost.GetShowAsAction (item):x}");
+
+static string Show (object text) => text == null ? "null" : text is string ? $"\"{text}\"" : $"{text.GetType ().Name} \"{text}\"";
+
+class ExpandListener : Java.Lang.Object, MenuItemCompat.IOnActionExpandListener {
+	readonly string allowed;
+
+	public ExpandListener (string allowed) => this.allowed = allowed;
+
+	public bool OnMenuItemActionExpand (IMenuItem item) => Answer ("expand", item);
+
+	public bool OnMenuItemActionCollapse (IMenuItem item) => Answer ("collapse", item);
+
+	bool Answer (string what, IMenuItem item)
+	{
+		var yes = item.ToString () == allowed;
+		Console.WriteLine ($"    C# listener asked to {what} {item}: {yes}");
+		return yes;
+	}
+}
+
+class ShareProvider : ActionProvider {
+	public ShareProvider (Context context) : base (context)
+	{
+	}
+}
