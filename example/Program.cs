@@ -1,11 +1,13 @@
 // The app's part: runs the binding's jobs on the stand-in Android host (stubs/) and prints what
 // comes back through the Java side.
 using System;
+using System.Linq;
 using Android.Content;
 using Android.Content.Res;
 using Android.Graphics;
 using Android.Runtime;
 using Android.Views;
+using AndroidX.Core.Util;
 using AndroidX.Core.View;
 using StandIn;
 
@@ -70,6 +72,22 @@ MenuItemCompat.SetShowAsAction (share, 1 | 4);
 foreach (var item in items)
 	Console.WriteLine ($"  {item}: flags on the Java menu item 0x{AndroidHost.GetShowAsAction (item):x}");
 
+Console.WriteLine ("J9 predicates (the C# predicate: a string of even length)");
+IPredicate even = new EvenLength ();
+var isMenu = IPredicate.IsEqual (new Java.Lang.String ("menu"));
+var predicates = new (string Name, IPredicate Test) [] {
+	("isEqual(menu)", isMenu), ("not(even)", IPredicate.Not (even)), ("even.and(isEqual)", even.And (isMenu)),
+	("even.or(isEqual)", even.Or (isMenu)), ("even.negate()", even.Negate ()),
+};
+Console.WriteLine ("  " + string.Join (" ", predicates.Select (p => p.Name)));
+foreach (var word in new [] { "menu", "share", "icon", "tab" })
+	Console.WriteLine ($"  {word,-5}: " + string.Join (", ", predicates.Select (p => p.Test.Test (new Java.Lang.String (word)))));
+try {
+	Java.Lang.Object.GetObject<IPredicate> (JNIEnv.NewString ("menu"), JniHandleOwnership.TransferLocalRef);
+} catch (InvalidCastException e) {
+	Console.WriteLine ("  a Java string as a predicate: " + e.Message);
+}
+
 static string Show (object text) => text == null ? "null" : text is string ? $"\"{text}\"" : $"{text.GetType ().Name} \"{text}\"";
 
 class ExpandListener : Java.Lang.Object, MenuItemCompat.IOnActionExpandListener {
@@ -87,6 +105,10 @@ class ExpandListener : Java.Lang.Object, MenuItemCompat.IOnActionExpandListener 
 		Console.WriteLine ($"    C# listener asked to {what} {item}: {yes}");
 		return yes;
 	}
+}
+
+class EvenLength : Java.Lang.Object, IPredicate {
+	public bool Test (Java.Lang.Object t) => t.ToString ().Length % 2 == 0;
 }
 
 class ShareProvider : ActionProvider {
