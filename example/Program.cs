@@ -88,6 +88,39 @@ try {
 	Console.WriteLine ("  a Java string as a predicate: " + e.Message);
 }
 
+Console.WriteLine ("J10 window insets animation control listener");
+const string Controller = "Landroidx/core/view/WindowInsetsAnimationControllerCompat;";
+var insetsListener = new InsetsListener ();
+var controller = JNIEnv.AllocObject (JNIEnv.FindClass ("androidx/core/view/WindowInsetsAnimationControllerCompat"));
+CallJava (insetsListener.Handle, "onReady", "(" + Controller + "I)V", controller, 8);
+CallJava (insetsListener.Handle, "onReady", "(" + Controller + "I)V", controller, 1 | 2);
+CallJava (insetsListener.Handle, "onFinished", "(" + Controller + ")V", controller);
+CallJava (insetsListener.Handle, "onCancelled", "(" + Controller + ")V", controller);
+var javaInsets = Java.Lang.Object.GetObject<IWindowInsetsAnimationControlListenerCompat> (
+	JNIEnv.AllocObject (JNIEnv.FindClass ("standin/RecordingInsetsListener")), JniHandleOwnership.TransferLocalRef);
+var controllerPeer = Java.Lang.Object.GetObject<WindowInsetsAnimationControllerCompat> (controller, JniHandleOwnership.TransferLocalRef);
+javaInsets.OnReady (controllerPeer, 8);
+javaInsets.OnFinished (controllerPeer);
+javaInsets.OnCancelled (null);
+Console.WriteLine ($"  Java listener through {javaInsets.GetType ().Name} kept: {javaInsets}");
+try {
+	Java.Lang.Object.GetObject<IWindowInsetsAnimationControlListenerCompat> (
+		JNIEnv.AllocObject (JNIEnv.FindClass ("standin/RecordingExpandListener")), JniHandleOwnership.TransferLocalRef);
+} catch (InvalidCastException e) {
+	Console.WriteLine ("  an expand listener as an insets listener: " + e.Message);
+}
+
+// Plays Java's call of a listener method, with the controller and the types mask as arguments.
+static unsafe void CallJava (IntPtr listener, string name, string signature, IntPtr controller, int types = 0)
+{
+	var type = JNIEnv.GetObjectClass (listener);
+	JValue* args = stackalloc JValue [2];
+	args [0] = new JValue (controller);
+	args [1] = new JValue (types);
+	JNIEnv.CallVoidMethod (listener, JNIEnv.GetMethodID (type, name, signature), args);
+	JNIEnv.DeleteLocalRef (type);
+}
+
 static string Show (object text) => text == null ? "null" : text is string ? $"\"{text}\"" : $"{text.GetType ().Name} \"{text}\"";
 
 class ExpandListener : Java.Lang.Object, MenuItemCompat.IOnActionExpandListener {
@@ -109,6 +142,15 @@ class ExpandListener : Java.Lang.Object, MenuItemCompat.IOnActionExpandListener 
 
 class EvenLength : Java.Lang.Object, IPredicate {
 	public bool Test (Java.Lang.Object t) => t.ToString ().Length % 2 == 0;
+}
+
+class InsetsListener : Java.Lang.Object, IWindowInsetsAnimationControlListenerCompat {
+	public void OnReady (WindowInsetsAnimationControllerCompat controller, int types) =>
+		Console.WriteLine ($"    C# listener: ready, {controller}, types 0x{types:x}");
+
+	public void OnFinished (WindowInsetsAnimationControllerCompat controller) => Console.WriteLine ($"    C# listener: finished, {controller}");
+
+	public void OnCancelled (WindowInsetsAnimationControllerCompat controller) => Console.WriteLine ($"    C# listener: cancelled, {controller}");
 }
 
 class ShareProvider : ActionProvider {
