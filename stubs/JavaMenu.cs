@@ -3,7 +3,6 @@
  * helpers of androidx/core/view/MenuItemCompat that work on it, and the plain Java objects that
  * they take. standin/RecordingExpandListener is a Java listener that keeps its calls.
  */
-using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
