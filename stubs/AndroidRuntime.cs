@@ -95,11 +95,7 @@ namespace Android.Runtime {
 			return Jvm.MethodId (name + signature);
 		}
 
-		static object Call (IntPtr jobject, IntPtr jmethod, JValue* parms)
-		{
-			var target = Jvm.Resolve (jobject) ?? throw new NullReferenceException ("java.lang.NullPointerException");
-			return Jvm.CallFromManaged (target, target.Class, Jvm.MethodKey (jmethod), (long*) parms);
-		}
+		static object Call (IntPtr jobject, IntPtr jmethod, JValue* parms) => Jvm.CallVirtualFromManaged (jobject, Jvm.MethodKey (jmethod), (long*) parms);
 
 		public static bool CallBooleanMethod (IntPtr jobject, IntPtr jmethod, JValue* parms) => (bool) Call (jobject, jmethod, parms);
 

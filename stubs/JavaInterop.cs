@@ -64,22 +64,16 @@ namespace Java.Interop {
 		{
 		}
 
-		public JniObjectReference InvokeVirtualObjectMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters)
-		{
-			var target = Jvm.Resolve (self.PeerReference.Handle);
-			return new JniObjectReference ((IntPtr) Jvm.CallFromManaged (target, target.Class, JniPeerMembers.Key (encodedMember), (long*) parameters));
-		}
+		public JniObjectReference InvokeVirtualObjectMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) =>
+			new JniObjectReference ((IntPtr) Jvm.CallVirtualFromManaged (self.PeerReference.Handle, JniPeerMembers.Key (encodedMember), (long*) parameters));
 
 		/// <summary>Allocates the Java object for a new managed object of the given type.</summary>
 		public JniObjectReference StartCreateInstance (string constructorSignature, Type declaringType, JniArgumentValue* parameters) =>
 			new JniObjectReference (Jvm.NewRef (JavaClass.ForManaged (declaringType).NewInstance (), false));
 
 		/// <summary>Runs the Java constructor on the object that StartCreateInstance made.</summary>
-		public void FinishCreateInstance (string constructorSignature, IJavaPeerable self, JniArgumentValue* parameters)
-		{
-			var target = Jvm.Resolve (self.PeerReference.Handle);
-			Jvm.CallFromManaged (target, target.Class, "<init>" + constructorSignature, (long*) parameters);
-		}
+		public void FinishCreateInstance (string constructorSignature, IJavaPeerable self, JniArgumentValue* parameters) =>
+			Jvm.CallVirtualFromManaged (self.PeerReference.Handle, "<init>" + constructorSignature, (long*) parameters);
 	}
 
 	public sealed unsafe class JniStaticMethods {

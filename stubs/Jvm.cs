@@ -214,6 +214,16 @@ namespace StandIn {
 		/// A Java call from managed code, with the arguments as JNI passes them, and an object
 		/// result as a new local reference.
 		/// </summary>
+		/// <summary>
+		/// A virtual call from managed code on the object behind a handle; a null one throws, as
+		/// Java's NullPointerException.
+		/// </summary>
+		public static object CallVirtualFromManaged (IntPtr self, string key, long* args)
+		{
+			var target = Resolve (self) ?? throw new NullReferenceException ("java.lang.NullPointerException");
+			return CallFromManaged (target, target.Class, key, args);
+		}
+
 		public static object CallFromManaged (JObject self, JavaClass type, string key, long* args)
 		{
 			var method = type.FindMethod (key);
