@@ -17,7 +17,7 @@ namespace AndroidX.Core.Util
 		private static readonly JniPeerMembers _members = new XAPeerMembers ("androidx/core/util/Predicate", typeof (IPredicate), true);
 
 		[Register ("test", "(Ljava/lang/Object;)Z", "GetTest_Ljava_lang_Object_Handler:AndroidX.Core.Util.IPredicateInvoker, Xamarin.AndroidX.Core")]
-		bool Test (global::Java.Lang.Object? p0);
+		bool Test (global::Java.Lang.Object? t);
 
 		private static Delegate? cb_and_Landroidx_core_util_Predicate_;
 #pragma warning disable 0169
@@ -34,30 +34,30 @@ namespace AndroidX.Core.Util
 			// DoNotTransfer is used because Java still owns the incoming references and frees them
 			// when this native frame ends.
 			global::AndroidX.Core.Util.IPredicate __this = global::Java.Lang.Object.GetObject<global::AndroidX.Core.Util.IPredicate> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
-			global::AndroidX.Core.Util.IPredicate? b = global::Java.Lang.Object.GetObject<global::AndroidX.Core.Util.IPredicate> (native_other, JniHandleOwnership.DoNotTransfer);
+			global::AndroidX.Core.Util.IPredicate? other = global::Java.Lang.Object.GetObject<global::AndroidX.Core.Util.IPredicate> (native_other, JniHandleOwnership.DoNotTransfer);
 			// Java takes ownership of the returned local reference. A null result from And is
 			// returned to Java as null.
-			return JNIEnv.ToLocalJniHandle (__this.And (b));
+			return JNIEnv.ToLocalJniHandle (__this.And (other));
 		}
 #pragma warning restore 0169
 
 		[Register ("and", "(Landroidx/core/util/Predicate;)Landroidx/core/util/Predicate;", "GetAnd_Landroidx_core_util_Predicate_Handler:AndroidX.Core.Util.IPredicate, Xamarin.AndroidX.Core")]
-		public unsafe global::AndroidX.Core.Util.IPredicate? And (global::AndroidX.Core.Util.IPredicate? b)
+		public unsafe global::AndroidX.Core.Util.IPredicate? And (global::AndroidX.Core.Util.IPredicate? other)
 		{
 			const string __id = "and.(Landroidx/core/util/Predicate;)Landroidx/core/util/Predicate;";
 			try {
 				JniArgumentValue* __args = stackalloc JniArgumentValue [1];
-				// A null b becomes a Java null. A non-null b must derive from Java.Lang.Object, or
-				// this cast throws InvalidCastException.
-				__args [0] = new JniArgumentValue ((b == null) ? IntPtr.Zero : ((global::Java.Lang.Object) b).Handle);
+				// A null other becomes a Java null. A non-null other must derive from
+				// Java.Lang.Object, or this cast throws InvalidCastException.
+				__args [0] = new JniArgumentValue ((other == null) ? IntPtr.Zero : ((global::Java.Lang.Object) other).Handle);
 				var __rm = _members.InstanceMethods.InvokeVirtualObjectMethod (__id, this, __args);
 				// TransferLocalRef hands the returned local reference to the wrapper, which
 				// releases it. A null result yields a null wrapper.
 				return global::Java.Lang.Object.GetObject<global::AndroidX.Core.Util.IPredicate> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
 			} finally {
-				// Keeps the managed peer of b reachable until the Java call returns, so its handle
+				// Keeps the managed peer of other reachable until the Java call returns, so its handle
 				// is not released while Java still reads it.
-				GC.KeepAlive (b);
+				GC.KeepAlive (other);
 			}
 		}
 
@@ -65,16 +65,16 @@ namespace AndroidX.Core.Util
 		// overridden from C#.
 		[global::Java.Interop.JavaTypeParameters (new string[] { "T" })]
 		[Register ("isEqual", "(Ljava/lang/Object;)Landroidx/core/util/Predicate;", "")]
-		public static unsafe global::AndroidX.Core.Util.IPredicate? IsEqual (global::Java.Lang.Object? b)
+		public static unsafe global::AndroidX.Core.Util.IPredicate? IsEqual (global::Java.Lang.Object? target)
 		{
 			const string __id = "isEqual.(Ljava/lang/Object;)Landroidx/core/util/Predicate;";
 			try {
 				JniArgumentValue* __args = stackalloc JniArgumentValue [1];
-				__args [0] = new JniArgumentValue ((b == null) ? IntPtr.Zero : ((global::Java.Lang.Object) b).Handle);
+				__args [0] = new JniArgumentValue ((target == null) ? IntPtr.Zero : ((global::Java.Lang.Object) target).Handle);
 				var __rm = _members.StaticMethods.InvokeObjectMethod (__id, __args);
 				return global::Java.Lang.Object.GetObject<global::AndroidX.Core.Util.IPredicate> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
 			} finally {
-				GC.KeepAlive (b);
+				GC.KeepAlive (target);
 			}
 		}
 
@@ -104,16 +104,16 @@ namespace AndroidX.Core.Util
 
 		[global::Java.Interop.JavaTypeParameters (new string[] { "T" })]
 		[Register ("not", "(Landroidx/core/util/Predicate;)Landroidx/core/util/Predicate;", "")]
-		public static unsafe global::AndroidX.Core.Util.IPredicate? Not (global::AndroidX.Core.Util.IPredicate? b)
+		public static unsafe global::AndroidX.Core.Util.IPredicate? Not (global::AndroidX.Core.Util.IPredicate? target)
 		{
 			const string __id = "not.(Landroidx/core/util/Predicate;)Landroidx/core/util/Predicate;";
 			try {
 				JniArgumentValue* __args = stackalloc JniArgumentValue [1];
-				__args [0] = new JniArgumentValue ((b == null) ? IntPtr.Zero : ((global::Java.Lang.Object) b).Handle);
+				__args [0] = new JniArgumentValue ((target == null) ? IntPtr.Zero : ((global::Java.Lang.Object) target).Handle);
 				var __rm = _members.StaticMethods.InvokeObjectMethod (__id, __args);
 				return global::Java.Lang.Object.GetObject<global::AndroidX.Core.Util.IPredicate> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
 			} finally {
-				GC.KeepAlive (b);
+				GC.KeepAlive (target);
 			}
 		}
 
@@ -129,22 +129,22 @@ namespace AndroidX.Core.Util
 		private static IntPtr n_Or_Landroidx_core_util_Predicate_ (IntPtr jnienv, IntPtr native__this, IntPtr native_other)
 		{
 			global::AndroidX.Core.Util.IPredicate __this = global::Java.Lang.Object.GetObject<global::AndroidX.Core.Util.IPredicate> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
-			global::AndroidX.Core.Util.IPredicate? b = global::Java.Lang.Object.GetObject<global::AndroidX.Core.Util.IPredicate> (native_other, JniHandleOwnership.DoNotTransfer);
-			return JNIEnv.ToLocalJniHandle (__this.Or (b));
+			global::AndroidX.Core.Util.IPredicate? other = global::Java.Lang.Object.GetObject<global::AndroidX.Core.Util.IPredicate> (native_other, JniHandleOwnership.DoNotTransfer);
+			return JNIEnv.ToLocalJniHandle (__this.Or (other));
 		}
 #pragma warning restore 0169
 
 		[Register ("or", "(Landroidx/core/util/Predicate;)Landroidx/core/util/Predicate;", "GetOr_Landroidx_core_util_Predicate_Handler:AndroidX.Core.Util.IPredicate, Xamarin.AndroidX.Core")]
-		public unsafe global::AndroidX.Core.Util.IPredicate? Or (global::AndroidX.Core.Util.IPredicate? b)
+		public unsafe global::AndroidX.Core.Util.IPredicate? Or (global::AndroidX.Core.Util.IPredicate? other)
 		{
 			const string __id = "or.(Landroidx/core/util/Predicate;)Landroidx/core/util/Predicate;";
 			try {
 				JniArgumentValue* __args = stackalloc JniArgumentValue [1];
-				__args [0] = new JniArgumentValue ((b == null) ? IntPtr.Zero : ((global::Java.Lang.Object) b).Handle);
+				__args [0] = new JniArgumentValue ((other == null) ? IntPtr.Zero : ((global::Java.Lang.Object) other).Handle);
 				var __rm = _members.InstanceMethods.InvokeVirtualObjectMethod (__id, this, __args);
 				return global::Java.Lang.Object.GetObject<global::AndroidX.Core.Util.IPredicate> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
 			} finally {
-				GC.KeepAlive (b);
+				GC.KeepAlive (other);
 			}
 		}
 
@@ -160,9 +160,9 @@ namespace AndroidX.Core.Util
 
 		IntPtr class_ref;
 
-		public static new global::AndroidX.Core.Util.IPredicate? GetObject (IntPtr b, JniHandleOwnership l)
+		public static global::AndroidX.Core.Util.IPredicate? GetObject (IntPtr handle, JniHandleOwnership transfer)
 		{
-			return global::Java.Lang.Object.GetObject<global::AndroidX.Core.Util.IPredicate> (b, l);
+			return global::Java.Lang.Object.GetObject<global::AndroidX.Core.Util.IPredicate> (handle, transfer);
 		}
 
 		static IntPtr java_class_ref {
@@ -181,37 +181,37 @@ namespace AndroidX.Core.Util
 			get { return _members.ManagedPeerType; }
 		}
 
-		static IntPtr Validate (IntPtr b)
+		static IntPtr Validate (IntPtr handle)
 		{
 			// Validate runs before the base constructor takes the handle, so an object that is not
 			// a Predicate is rejected before any wrapper owns it.
-			if (!global::Android.Runtime.JNIEnv.IsInstanceOf (b, java_class_ref))
-				throw new global::System.InvalidCastException ("Unable to convert instance of type '" + global::Android.Runtime.JNIEnv.GetClassNameFromInstance (b) +
+			if (!global::Android.Runtime.JNIEnv.IsInstanceOf (handle, java_class_ref))
+				throw new global::System.InvalidCastException ("Unable to convert instance of type '" + global::Android.Runtime.JNIEnv.GetClassNameFromInstance (handle) +
 						"' to type 'androidx.core.util.Predicate'.");
-			return b;
+			return handle;
 		}
 
-		protected override void Dispose (bool b)
+		protected override void Dispose (bool disposing)
 		{
 			if (this.class_ref != IntPtr.Zero)
 				global::Android.Runtime.JNIEnv.DeleteGlobalRef (this.class_ref);
 			// Zeroing the field makes a second Dispose skip the delete, so the global reference is
 			// never freed twice.
 			this.class_ref = IntPtr.Zero;
-			base.Dispose (b);
+			base.Dispose (disposing);
 		}
 
-		public IPredicateInvoker (IntPtr b, JniHandleOwnership l) : base (Validate (b), l)
+		public IPredicateInvoker (IntPtr handle, JniHandleOwnership transfer) : base (Validate (handle), transfer)
 		{
 			// The class is obtained from Handle after the base constructor has validated and
 			// stored it.
-			IntPtr c = global::Android.Runtime.JNIEnv.GetObjectClass (Handle);
+			IntPtr local_ref = global::Android.Runtime.JNIEnv.GetObjectClass (Handle);
 			// A local reference stops being valid once the current native frame returns, so the
 			// class is pinned with a global reference for the life of this invoker.
-			class_ref = global::Android.Runtime.JNIEnv.NewGlobalRef (c);
+			class_ref = global::Android.Runtime.JNIEnv.NewGlobalRef (local_ref);
 			// The local reference is freed at once so it does not use up the local reference
 			// table.
-			global::Android.Runtime.JNIEnv.DeleteLocalRef (c);
+			global::Android.Runtime.JNIEnv.DeleteLocalRef (local_ref);
 		}
 
 		static Delegate? cb_test_Ljava_lang_Object_;
@@ -222,25 +222,24 @@ namespace AndroidX.Core.Util
 		{
 			global::AndroidX.Core.Util.IPredicate __this = global::Java.Lang.Object.GetObject<global::AndroidX.Core.Util.IPredicate> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
 			global::Java.Lang.Object t = global::Java.Lang.Object.GetObject<global::Java.Lang.Object> (native_t, JniHandleOwnership.DoNotTransfer)!;
-			bool __ret = __this.Test (t);
-			return __ret;
+			return __this.Test (t);
 		}
 #pragma warning restore 0169
 
 		IntPtr id_test_Ljava_lang_Object_;
-		public unsafe bool Test (global::Java.Lang.Object? b)
+		public unsafe bool Test (global::Java.Lang.Object? t)
 		{
 			// The method ID is resolved once per instance, against the actual class of the wrapped
 			// object.
 			if (id_test_Ljava_lang_Object_ == IntPtr.Zero)
 				id_test_Ljava_lang_Object_ = JNIEnv.GetMethodID (class_ref, "test", "(Ljava/lang/Object;)Z");
-			IntPtr native_b = JNIEnv.ToLocalJniHandle (b);
+			IntPtr native_t = JNIEnv.ToLocalJniHandle (t);
 			JValue* __args = stackalloc JValue [1];
-			__args [0] = new JValue (native_b);
-			var __ret = JNIEnv.CallBooleanMethod  (Handle, id_test_Ljava_lang_Object_, __args);
+			__args [0] = new JValue (native_t);
+			var __ret = JNIEnv.CallBooleanMethod (Handle, id_test_Ljava_lang_Object_, __args);
 			// This must run after the call. It releases the local reference made for the argument,
 			// so repeated tests do not pile up references.
-			JNIEnv.DeleteLocalRef (native_b);
+			JNIEnv.DeleteLocalRef (native_t);
 			return __ret;
 		}
 
