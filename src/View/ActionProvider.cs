@@ -30,7 +30,7 @@ namespace AndroidX.Core.View {
 				__args [0] = new JniArgumentValue (context == null ? IntPtr.Zero : context.Handle);
 				// The Java object is made for the app's own subclass, so Java's calls on it reach
 				// the managed object.
-				var __r = _members.InstanceMethods.StartCreateInstance (__id, ((object) this).GetType (), __args);
+				var __r = _members.InstanceMethods.StartCreateInstance (__id, GetType (), __args);
 				SetHandle (__r.Handle, JniHandleOwnership.TransferLocalRef);
 				_members.InstanceMethods.FinishCreateInstance (__id, this, __args);
 			} finally {

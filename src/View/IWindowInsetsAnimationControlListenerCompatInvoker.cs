@@ -58,8 +58,8 @@ namespace AndroidX.Core.View
 		static void n_OnCancelled_Landroidx_core_view_WindowInsetsAnimationControllerCompat_ (IntPtr jnienv, IntPtr native__this, IntPtr native_controller)
 		{
 			global::AndroidX.Core.View.IWindowInsetsAnimationControlListenerCompat __this = global::Java.Lang.Object.GetObject<global::AndroidX.Core.View.IWindowInsetsAnimationControlListenerCompat> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
-			global::AndroidX.Core.View.WindowInsetsAnimationControllerCompat? p0 = global::Java.Lang.Object.GetObject<global::AndroidX.Core.View.WindowInsetsAnimationControllerCompat> (native_controller, JniHandleOwnership.DoNotTransfer);
-			__this.OnCancelled (p0);
+			global::AndroidX.Core.View.WindowInsetsAnimationControllerCompat? controller = global::Java.Lang.Object.GetObject<global::AndroidX.Core.View.WindowInsetsAnimationControllerCompat> (native_controller, JniHandleOwnership.DoNotTransfer);
+			__this.OnCancelled (controller);
 		}
 #pragma warning restore 0169
 
@@ -70,7 +70,7 @@ namespace AndroidX.Core.View
 				id_onCancelled_Landroidx_core_view_WindowInsetsAnimationControllerCompat_ = JNIEnv.GetMethodID (class_ref, "onCancelled", "(Landroidx/core/view/WindowInsetsAnimationControllerCompat;)V");
 			JValue* __args = stackalloc JValue [1];
 			__args [0] = new JValue (controller == null ? IntPtr.Zero : ((global::Java.Lang.Object) controller).Handle);
-			JNIEnv.CallVoidMethod (((global::Java.Lang.Object) this).Handle, id_onCancelled_Landroidx_core_view_WindowInsetsAnimationControllerCompat_, __args);
+			JNIEnv.CallVoidMethod (Handle, id_onCancelled_Landroidx_core_view_WindowInsetsAnimationControllerCompat_, __args);
 		}
 
 		static Delegate? cb_onFinished_Landroidx_core_view_WindowInsetsAnimationControllerCompat_;
@@ -85,8 +85,8 @@ namespace AndroidX.Core.View
 		static void n_OnFinished_Landroidx_core_view_WindowInsetsAnimationControllerCompat_ (IntPtr jnienv, IntPtr native__this, IntPtr native_controller)
 		{
 			global::AndroidX.Core.View.IWindowInsetsAnimationControlListenerCompat __this = global::Java.Lang.Object.GetObject<global::AndroidX.Core.View.IWindowInsetsAnimationControlListenerCompat> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
-			global::AndroidX.Core.View.WindowInsetsAnimationControllerCompat? p0 = global::Java.Lang.Object.GetObject<global::AndroidX.Core.View.WindowInsetsAnimationControllerCompat> (native_controller, JniHandleOwnership.DoNotTransfer);
-			__this.OnFinished (p0);
+			global::AndroidX.Core.View.WindowInsetsAnimationControllerCompat? controller = global::Java.Lang.Object.GetObject<global::AndroidX.Core.View.WindowInsetsAnimationControllerCompat> (native_controller, JniHandleOwnership.DoNotTransfer);
+			__this.OnFinished (controller);
 		}
 #pragma warning restore 0169
 
@@ -97,7 +97,7 @@ namespace AndroidX.Core.View
 				id_onFinished_Landroidx_core_view_WindowInsetsAnimationControllerCompat_ = JNIEnv.GetMethodID (class_ref, "onFinished", "(Landroidx/core/view/WindowInsetsAnimationControllerCompat;)V");
 			JValue* __args = stackalloc JValue [1];
 			__args [0] = new JValue (controller == null ? IntPtr.Zero : ((global::Java.Lang.Object) controller).Handle);
-			JNIEnv.CallVoidMethod (((global::Java.Lang.Object) this).Handle, id_onFinished_Landroidx_core_view_WindowInsetsAnimationControllerCompat_, __args);
+			JNIEnv.CallVoidMethod (Handle, id_onFinished_Landroidx_core_view_WindowInsetsAnimationControllerCompat_, __args);
 		}
 
 		static Delegate? cb_onReady_Landroidx_core_view_WindowInsetsAnimationControllerCompat_I;
@@ -112,8 +112,8 @@ namespace AndroidX.Core.View
 		static void n_OnReady_Landroidx_core_view_WindowInsetsAnimationControllerCompat_I (IntPtr jnienv, IntPtr native__this, IntPtr native_controller, int types)
 		{
 			global::AndroidX.Core.View.IWindowInsetsAnimationControlListenerCompat __this = global::Java.Lang.Object.GetObject<global::AndroidX.Core.View.IWindowInsetsAnimationControlListenerCompat> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
-			global::AndroidX.Core.View.WindowInsetsAnimationControllerCompat? p0 = global::Java.Lang.Object.GetObject<global::AndroidX.Core.View.WindowInsetsAnimationControllerCompat> (native_controller, JniHandleOwnership.DoNotTransfer);
-			__this.OnReady (p0, types);
+			global::AndroidX.Core.View.WindowInsetsAnimationControllerCompat? controller = global::Java.Lang.Object.GetObject<global::AndroidX.Core.View.WindowInsetsAnimationControllerCompat> (native_controller, JniHandleOwnership.DoNotTransfer);
+			__this.OnReady (controller, types);
 		}
 #pragma warning restore 0169
 
@@ -125,7 +125,7 @@ namespace AndroidX.Core.View
 			JValue* __args = stackalloc JValue [2];
 			__args [0] = new JValue (controller == null ? IntPtr.Zero : ((global::Java.Lang.Object) controller).Handle);
 			__args [1] = new JValue (types);
-			JNIEnv.CallVoidMethod (((global::Java.Lang.Object) this).Handle, id_onReady_Landroidx_core_view_WindowInsetsAnimationControllerCompat_I, __args);
+			JNIEnv.CallVoidMethod (Handle, id_onReady_Landroidx_core_view_WindowInsetsAnimationControllerCompat_I, __args);
 		}
 
 		private static readonly JniPeerMembers _members = new XAPeerMembers ("androidx/core/view/WindowInsetsAnimationControlListenerCompat", typeof (IWindowInsetsAnimationControlListenerCompatInvoker));

@@ -22,10 +22,10 @@ namespace AndroidX.Core.View {
 			/// runtime uses to connect this method's Java callback to managed code.
 			/// </summary>
 			[Register ("onMenuItemActionCollapse", "(Landroid/view/MenuItem;)Z", "GetOnMenuItemActionCollapse_Landroid_view_MenuItem_Handler:AndroidX.Core.View.MenuItemCompat/IOnActionExpandListenerInvoker, Xamarin.AndroidX.Core")]
-			bool OnMenuItemActionCollapse (global::Android.Views.IMenuItem p0);
+			bool OnMenuItemActionCollapse (global::Android.Views.IMenuItem item);
 
 			[Register ("onMenuItemActionExpand", "(Landroid/view/MenuItem;)Z", "GetOnMenuItemActionExpand_Landroid_view_MenuItem_Handler:AndroidX.Core.View.MenuItemCompat/IOnActionExpandListenerInvoker, Xamarin.AndroidX.Core")]
-			bool OnMenuItemActionExpand (global::Android.Views.IMenuItem p0);
+			bool OnMenuItemActionExpand (global::Android.Views.IMenuItem item);
 		}
 
 		[Register ("androidx/core/view/MenuItemCompat$OnActionExpandListener", DoNotGenerateAcw = true)]
