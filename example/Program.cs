@@ -16,14 +16,14 @@ var search = AndroidHost.AddMenuItem ("Search");
 var share = AndroidHost.AddMenuItem ("Share");
 var items = new [] { search, share };
 
-Console.WriteLine ("J1 action view");
+Console.WriteLine ("action view");
 var searchView = new View (context);
 MenuItemCompat.SetActionView (search, searchView);
 MenuItemCompat.SetActionView (share, 0x7f0b001c);
 Console.WriteLine ($"  {search}: the same View back: {MenuItemCompat.GetActionView (search) == searchView}");
 Console.WriteLine ($"  {share}: a View made from layout 0x{MenuItemCompat.GetActionView (share).Id:x}");
 
-Console.WriteLine ("J2 expand listener (the C# listener lets Search through and stops Share)");
+Console.WriteLine ("expand listener (the C# listener lets Search through and stops Share)");
 var listener = new ExpandListener ("Search");
 foreach (var item in items) {
 	MenuItemCompat.SetOnActionExpandListener (item, listener);
@@ -35,20 +35,20 @@ var javaListener = Java.Lang.Object.GetObject<MenuItemCompat.IOnActionExpandList
 Console.WriteLine ($"  Java listener through {javaListener.GetType ().Name}: expand {javaListener.OnMenuItemActionExpand (share)}, collapse {javaListener.OnMenuItemActionCollapse (search)}");
 Console.WriteLine ($"  it kept: {javaListener}");
 
-Console.WriteLine ("J3 action provider");
+Console.WriteLine ("action provider");
 var provider = new ShareProvider (context);
 MenuItemCompat.SetActionProvider (share, provider);
 var back = MenuItemCompat.GetActionProvider (share);
 Console.WriteLine ($"  {share}: a {back.GetType ().Name} back, the same object: {back == provider}");
 
-Console.WriteLine ("J4 shortcuts");
+Console.WriteLine ("shortcuts");
 MenuItemCompat.SetShortcut (search, '1', 'S', 0x1000, 0x1002);
 MenuItemCompat.SetNumericShortcut (share, '2', 0x10000);
 MenuItemCompat.SetAlphabeticShortcut (share, 'h', 0x1);
 foreach (var item in items)
 	Console.WriteLine ($"  {item}: numeric '{item.NumericShortcut}' modifiers 0x{MenuItemCompat.GetNumericModifiers (item):x}, alphabetic '{item.AlphabeticShortcut}' modifiers 0x{MenuItemCompat.GetAlphabeticModifiers (item):x}");
 
-Console.WriteLine ("J5 content description, J6 tooltip text");
+Console.WriteLine ("content description, tooltip text");
 MenuItemCompat.SetContentDescription (search, "Search the catalogue");
 MenuItemCompat.SetTooltipText (search, new Java.Lang.String ("Find a book"));
 MenuItemCompat.SetContentDescription (share, (string) null);
@@ -58,7 +58,7 @@ foreach (var item in items) {
 	Console.WriteLine ($"  {item}: tooltip {Show (MenuItemCompat.GetTooltipText (item))}, as {Show (MenuItemCompat.GetTooltipTextFormatted (item))}");
 }
 
-Console.WriteLine ("J7 icon tint");
+Console.WriteLine ("icon tint");
 MenuItemCompat.SetIconTintList (search, ColorStateList.ValueOf (unchecked ((int) 0xff2196f3)));
 MenuItemCompat.SetIconTintMode (search, PorterDuff.Mode.SrcIn);
 MenuItemCompat.SetIconTintList (share, ColorStateList.ValueOf (unchecked ((int) 0xffe91e63)));
@@ -66,13 +66,13 @@ MenuItemCompat.SetIconTintMode (share, PorterDuff.Mode.Multiply);
 foreach (var item in items)
 	Console.WriteLine ($"  {item}: tint list 0x{MenuItemCompat.GetIconTintList (item).DefaultColor:x8}, mode {MenuItemCompat.GetIconTintMode (item)}");
 
-Console.WriteLine ("J8 show as action");
+Console.WriteLine ("show as action");
 MenuItemCompat.SetShowAsAction (search, 2 | 8);
 MenuItemCompat.SetShowAsAction (share, 1 | 4);
 foreach (var item in items)
 	Console.WriteLine ($"  {item}: flags on the Java menu item 0x{AndroidHost.GetShowAsAction (item):x}");
 
-Console.WriteLine ("J9 predicates (the C# predicate: a string of even length)");
+Console.WriteLine ("predicates (the C# predicate: a string of even length)");
 IPredicate even = new EvenLength ();
 var isMenu = IPredicate.IsEqual (new Java.Lang.String ("menu"));
 var predicates = new (string Name, IPredicate Test) [] {
@@ -88,7 +88,7 @@ try {
 	Console.WriteLine ("  a Java string as a predicate: " + e.Message);
 }
 
-Console.WriteLine ("J10 window insets animation control listener");
+Console.WriteLine ("window insets animation control listener");
 const string Controller = "Landroidx/core/view/WindowInsetsAnimationControllerCompat;";
 var insetsListener = new InsetsListener ();
 var controller = JNIEnv.AllocObject (JNIEnv.FindClass ("androidx/core/view/WindowInsetsAnimationControllerCompat"));
